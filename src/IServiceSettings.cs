@@ -1,3 +1,4 @@
+using telmeRex.Services.Models.Notifications;
 using telmeRex.Utils.Services.Security;
 
 namespace telmeRex.Services.Models;

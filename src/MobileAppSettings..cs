@@ -1,5 +1,4 @@
 using System;
-using telmeRexAPI.Shared.Infrastructure;
 
 namespace telmeRex.Services.Models;
 

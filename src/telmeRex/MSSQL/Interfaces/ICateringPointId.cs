@@ -1,0 +1,6 @@
+namespace telmeRex.MSSQL.Interfaces;
+
+public interface ICateringPointId
+{
+    int Id { get; }
+}

@@ -1,0 +1,6 @@
+namespace telmeRex.MSSQL.Models;
+
+public class BindingCard
+{
+    public long Id { get; set; }
+}

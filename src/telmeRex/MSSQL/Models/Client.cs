@@ -1,0 +1,6 @@
+namespace telmeRex.MSSQL.Models;
+
+public class Client
+{
+    public bool IsFizikAllow { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace telmeRex.MSSQL.Models;
+
+public class DicCateringPointType
+{
+    public string Name { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace telmeRex.MSSQL.Models;
+
+public class DicSpecialOfferType
+{
+    public string Name { get; set; }
+}

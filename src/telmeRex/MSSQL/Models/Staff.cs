@@ -1,0 +1,31 @@
+namespace telmeRex.MSSQL.Models;
+
+public class Staff
+{
+    public int Id { get; set; }
+    public decimal Compensation { get; set; }
+    public int ClientId { get; set; }
+    public short CompensationType { get; set; }
+    public decimal? DailyCompensation { get; set; }
+    public decimal? FizikLimit { get; set; }
+    public bool IsDeleted { get; set; }
+    public bool IsFizik { get; set; }
+    public bool IsFizikBlocked { get; set; }
+    public decimal MaxBalance { get; set; }
+    public decimal AccumulatedCompensationSum { get; set; }
+    public bool CalculateForWeekends { get; set; }
+    public short ChargeRuleId { get; set; }
+    public bool CompensationOnWeekends { get; set; }
+    public short CompensationRuleId { get; set; }
+    public TimeSpan? CompensationTimeEnd { get; set; }
+    public TimeSpan? CompensationTimeStart { get; set; }
+    public bool IsCompensationAccumulated { get; set; }
+    public int TimeLimitFrom { get; set; }
+    public int TimeLimitTo { get; set; }
+    public short? WorkDaysCount { get; set; }
+    public bool СhargeOnWeekends { get; set; }
+    public bool? IsCompensationTimeLimit { get; set; }
+    public bool? IsAllowToBeFizik { get; set; }
+    public bool IsNewFizikLimit { get; set; }
+    public bool IsMultiCompensation { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace telmeRex.MSSQL.Models;
+
+public class UnsubscribedNotification
+{
+    public int NotificationTypeId { get; set; }
+}

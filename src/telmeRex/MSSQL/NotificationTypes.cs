@@ -1,0 +1,5 @@
+namespace telmeRex.MSSQL;
+
+public enum NotificationTypes
+{
+}

@@ -1,0 +1,5 @@
+namespace telmeRex.Services;
+
+public interface IFilterModel
+{
+}

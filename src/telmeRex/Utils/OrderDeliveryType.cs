@@ -1,0 +1,5 @@
+namespace telmeRex.Utils;
+
+public enum OrderDeliveryType
+{
+}

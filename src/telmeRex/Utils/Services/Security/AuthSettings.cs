@@ -1,0 +1,5 @@
+namespace telmeRex.Utils.Services.Security;
+
+public class AuthSettings
+{
+}
