@@ -136,6 +136,21 @@ public class StaffTests
     }
 
     [Fact]
+    public void Compensation_hours_limit_when_compensation_is_used()
+    {
+        var staff = Employee();
+        staff.CompensationTimeStart = TimeSpan.FromHours(22);
+        staff.CompensationTimeEnd = TimeSpan.FromHours(2);
+
+        Assert.False(Period(staff).DeductOrderFromBalance(MondayUtc.AddHours(1), 50, false, false).RestrictionCompensation);
+        Assert.False(Period(staff).DeductOrderFromBalance(MondayUtc.AddHours(23), 50, false, false).RestrictionCompensation);
+
+        var outside = Period(staff).DeductOrderFromBalance(MondayUtc.AddHours(13), 50, false, false);
+        Assert.True(outside.RestrictionCompensation);
+        Assert.Equal((50m, 300m, 50m), (outside.Compensation, outside.FreeCompensation, outside.FreeLimit));
+    }
+
+    [Fact]
     public void Multi_rule_order_uses_the_balance_of_the_rule_whose_window_holds_it()
     {
         var staff = Employee();
