@@ -31,6 +31,7 @@ namespace telmeRex.Services.Models
             { "image/jpeg", new List<byte[]>
                 {
                     new byte[] { 0xFF, 0xD8, 0xFF, 0xE0 },
+                    new byte[] { 0xFF, 0xD8, 0xFF, 0xE1 },
                     new byte[] { 0xFF, 0xD8, 0xFF, 0xE2 },
                     new byte[] { 0xFF, 0xD8, 0xFF, 0xE3 },
                     new byte[] { 0xFF, 0xD8, 0xFF, 0xEE },

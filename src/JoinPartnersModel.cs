@@ -52,7 +52,7 @@ public class JoinPartnersModelValidator : AbstractValidator<JoinPartnersModel>
         // Legal Entity validation
         RuleFor(x => x.Inn)
             .NotEmpty()
-            .Must(x => x.Length is 10 or 12)
+            .Must(x => x?.Length is 10 or 12)
             .Matches(@"^\d+$").WithMessage("INN must contain only numbers");
             
         RuleFor(x => x.Kpp)
@@ -64,7 +64,7 @@ public class JoinPartnersModelValidator : AbstractValidator<JoinPartnersModel>
         // failures.
         RuleFor(x => x.Ogrn)
             .NotEmpty()
-            .Must(x => x.Length is 13 or 15)
+            .Must(x => x?.Length is 13 or 15)
             .Matches(@"^\d+$").WithMessage("OGRN must contain only numbers");
             
         RuleFor(x => x.LegalName).NotEmpty().MaximumLength(150);

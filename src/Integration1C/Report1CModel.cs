@@ -45,9 +45,8 @@ public class Report1CModel
 
             return _closeDateUtc;
         }
-        // Stores the value unshifted, so reading it back through this getter gives 180 minutes
-        // less.
-        set => _closeDateUtc = value;
+        // Stores the value shifted forward 180 minutes, so the getter gives it back unchanged.
+        set => _closeDateUtc = value?.AddMinutes(180);
     }
 
     /// <summary>

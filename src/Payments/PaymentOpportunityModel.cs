@@ -26,7 +26,7 @@ public class PaymentOpportunityModel
         PurseSum = purseSum;
         // The output fits the pattern checked on
         // UserPaymentOpportunityParameterModel.SumDateTimeUtc, so it can be sent back as is.
-        SumDateTimeUtc = nowUtc.ToString("yyyy-MM-ddTHH:mm:ssZ");
+        SumDateTimeUtc = nowUtc.ToString("yyyy-MM-ddTHH:mm:ssZ", System.Globalization.CultureInfo.InvariantCulture);
         HasBindingCard = hasBindingCard;
         IsAllowToBindCard = isAllowToBindCard;
         HasBankDebt = hasBankDebt;

@@ -48,10 +48,10 @@ public class RuleSettingsForDatePeriod {
   /// StartDateTimeUtc and EndDateTimeUtc.
   /// </summary>
   public IEnumerable<Tuple<DateTime, DateTime>> GenerateCalendarList() {
-    // The day count comes from the UTC difference, while the days themselves start at the local
-    // midnight of the start date. For a 2.5-day span this gives 3 days (offsets 0 to 2); if
-    // EndDateTimeUtc is before the start, Enumerable.Range throws on the negative count.
-    var days = Enumerable.Range(0, 1 + (EndDateTimeUtc.Subtract(StartDateTimeUtc)).Days)
+    // The day count comes from the local dates of the two ends, and the days start at the local
+    // midnight of the start date, so a partial last day is kept; if the end's local date is two
+    // or more days before the start's, Enumerable.Range throws on the negative count.
+    var days = Enumerable.Range(0, 1 + (EndDateTimeUtc.ToLocalTime().Date - StartDateTimeUtc.ToLocalTime().Date).Days)
                          .Select(offset => StartDateTimeUtc.ToLocalTime().Date.AddDays(offset));
 
     // Each local midnight is turned back into UTC so the day bounds can be compared with the UTC
@@ -61,7 +61,7 @@ public class RuleSettingsForDatePeriod {
     var calendarList = daysUtc.Select(day => {
       // A day ends 1 ms before the next day begins, so the slices of neighbouring days never
       // overlap.
-      var dayEnd = day.AddDays(1).AddMilliseconds(-1);
+      var dayEnd = day.ToLocalTime().AddDays(1).ToUniversalTime().AddMilliseconds(-1);
 
       // The first and last days are cut to the period, so partial days keep only their covered
       // part.

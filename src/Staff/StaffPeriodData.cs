@@ -474,8 +474,7 @@ namespace telmeRex.Services.Models.Staff
             // 22:00–02:00 accepts 23:30 and 01:00.
             if (start > end)
             {
-                // The upper bound 23:59:59 leaves out the last second before midnight.
-                if (start <= timeOrderLocal && timeOrderLocal <= new TimeSpan(23, 59, 59)
+                if (start <= timeOrderLocal && timeOrderLocal < TimeSpan.FromDays(1)
                     || TimeSpan.Zero <= timeOrderLocal && timeOrderLocal <= end)
                     return true;
             }
@@ -525,7 +524,7 @@ namespace telmeRex.Services.Models.Staff
 
             if (start > end)
             {
-                if (start <= timeOrderLocal && timeOrderLocal <= new TimeSpan(23, 59, 59)
+                if (start <= timeOrderLocal && timeOrderLocal < TimeSpan.FromDays(1)
                     || TimeSpan.Zero <= timeOrderLocal && timeOrderLocal <= end)
                     return true;
             }
@@ -558,11 +557,10 @@ namespace telmeRex.Services.Models.Staff
             if (multiRule.TimeFrom == null || multiRule.TimeTo == null)
                 return;
 
-            // Rule times are shifted from local time to UTC by timeZone hours. A negative result,
-            // which happens when the time is earlier than the offset, is not normalised into the
-            // 0–24h range.
-            var from = ((TimeSpan)multiRule.TimeFrom).Add(-TimeSpan.FromHours(timeZone));
-            var to = ((TimeSpan)multiRule.TimeTo).Add(-TimeSpan.FromHours(timeZone));
+            // Rule times are shifted from local time to UTC by timeZone hours and wrapped into the
+            // 0–24h range, so a time earlier than the offset falls on the evening before.
+            var from = TimeSpan.FromTicks(((TimeSpan)multiRule.TimeFrom).Add(TimeSpan.FromDays(1) - TimeSpan.FromHours(timeZone)).Ticks % TimeSpan.TicksPerDay);
+            var to = TimeSpan.FromTicks(((TimeSpan)multiRule.TimeTo).Add(TimeSpan.FromDays(1) - TimeSpan.FromHours(timeZone)).Ticks % TimeSpan.TicksPerDay);
 
             Amount = multiRule.Amount;
             Balance = multiRule.Amount;
@@ -816,8 +814,8 @@ namespace telmeRex.Services.Models.Staff
             {
                 // Without a card or accumulation, the larger of compensation plus savings and
                 // MaxBalance is used. Example: 200 plus 100 against a MaxBalance of 500 gives 500.
-                // The comparison always counts compensation, even when it is restricted.
-                fullLimit = Compensation + AccumulatedSumOnStart > maxBalance
+                // Restricted compensation is left out of the comparison as well.
+                fullLimit = (restrictionCompensation ? 0 : Compensation) + AccumulatedSumOnStart > maxBalance
                     ? (restrictionCompensation ? 0 : Compensation) + AccumulatedSumOnStart
                     : maxBalance;
             }

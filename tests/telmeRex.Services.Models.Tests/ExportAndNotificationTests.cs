@@ -27,13 +27,16 @@ public class ExportAndNotificationTests
     }
 
     [Fact]
-    public void Report1C_reads_the_stored_close_date_three_hours_earlier_in_utc()
+    public void Report1C_keeps_the_close_date_three_hours_ahead_of_utc()
     {
         var report = new Report1CModel { CloseDate = new DateTime(2026, 12, 14, 12, 0, 0) };
 
         Assert.Equal(new DateTime(2026, 12, 14, 9, 0, 0), report.CloseDateUtc);
         Assert.Equal(DateTimeKind.Utc, report.CloseDateUtc!.Value.Kind);
         Assert.Null(new Report1CModel().CloseDateUtc);
+
+        report.CloseDateUtc = new DateTime(2026, 12, 15, 9, 0, 0, DateTimeKind.Utc);
+        Assert.Equal((new DateTime(2026, 12, 15, 12, 0, 0), new DateTime(2026, 12, 15, 9, 0, 0)), (report.CloseDate, report.CloseDateUtc));
     }
 
     [Fact]

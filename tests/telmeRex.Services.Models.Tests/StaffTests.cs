@@ -39,6 +39,9 @@ public class StaffTests
         Assert.Equal(new DateTime(2026, 12, 15), days[1].Item1);
         Assert.Equal(days[1].Item1.AddMilliseconds(-1), days[0].Item2);
         Assert.Equal(days[2].Item1.AddMilliseconds(-1), days[1].Item2);
+
+        settings = new RuleSettingsForDatePeriod { StartDateTimeUtc = start.AddHours(16), EndDateTimeUtc = start.AddDays(1) };
+        Assert.Equal(new[] { start.AddHours(16), start.AddHours(18) }, settings.GenerateCalendarList().Select(d => d.Item1));
     }
 
     [Fact]
@@ -133,6 +136,13 @@ public class StaffTests
         var staff = Employee();
         staff.CompensationRuleId = 1;
         Assert.True(Period(staff).AccumulateCompensationOnEnd(endDateIsDayOff: true));
+
+        // With MaxBalance charged on days off, an order on one may reach MaxBalance whatever the compensation.
+        staff = Employee();
+        staff.MaxBalance = 200;
+        staff.СhargeOnWeekends = true;
+        var charged = Period(staff).DeductOrderFromBalance(MondayUtc.AddHours(13), 150, true, false);
+        Assert.Equal((false, 100m, 50m), (charged.ExceedingLimit, charged.Compensation, charged.Surcharge));
     }
 
     [Fact]
@@ -166,6 +176,11 @@ public class StaffTests
         Assert.True(outside.RestrictionCompensation);
         Assert.Equal((100m, 60m, 0m, 40m), (outside.StartedBalanceCompensation, outside.Compensation, outside.FreeCompensation, period.AccumulatedSumBalance));
         Assert.Equal(50, period.CompensationData.MultiRules.Single().Balance);
+
+        // 02:00-10:00 at UTC+3 starts at 23:00 UTC the day before.
+        var breakfast = new Rule { Id = Guid.NewGuid(), TimeFrom = TimeSpan.FromHours(2), TimeTo = TimeSpan.FromHours(10), Amount = 200 };
+        var early = Period(staff, multiRules: new List<Rule> { breakfast }).DeductOrderFromBalance(MondayUtc.AddHours(-0.5), 150, false, false);
+        Assert.Equal((false, 50m, 100m), (early.RestrictionCompensation, early.FreeCompensation, early.FreeBalance - early.FreeCompensation));
     }
 
     [Fact]

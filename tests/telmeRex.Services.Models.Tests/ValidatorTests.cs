@@ -56,6 +56,9 @@ public class ValidatorTests
         Assert.Contains(result.Errors, e => e.PropertyName == "NdsRate");
         Assert.Contains(result.Errors, e => e.PropertyName == "Comment");
         Assert.Equal(5, result.Errors.Select(e => e.PropertyName).Distinct().Count());
+
+        var missing = validator.Validate(JoinApplication() with { Inn = null, Ogrn = null });
+        Assert.Equal(new[] { "Inn", "Ogrn" }, missing.Errors.Select(e => e.PropertyName).Distinct());
     }
 
     [Fact]
@@ -65,6 +68,7 @@ public class ValidatorTests
 
         Assert.True(validator.Validate(Avatar(PngHeader, "image/png")).IsValid);
         Assert.Equal("Invalid format file", Assert.Single(validator.Validate(Avatar(PngHeader, "image/jpeg")).Errors).ErrorMessage);
+        Assert.True(validator.Validate(Avatar(new byte[] { 0xFF, 0xD8, 0xFF, 0xE1, 0, 0x18, 0x45, 0x78 }, "image/jpeg")).IsValid);
         Assert.Equal("Invalid format file", Assert.Single(validator.Validate(Avatar(PngHeader, "image/gif")).Errors).ErrorMessage);
         Assert.Equal("File is empty", Assert.Single(validator.Validate(new AvatarModel(null)).Errors).ErrorMessage);
 
