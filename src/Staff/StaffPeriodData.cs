@@ -814,10 +814,8 @@ namespace telmeRex.Services.Models.Staff
             {
                 // Without a card or accumulation, the larger of compensation plus savings and
                 // MaxBalance is used. Example: 200 plus 100 against a MaxBalance of 500 gives 500.
-                // Restricted compensation is left out of the comparison as well.
-                fullLimit = (restrictionCompensation ? 0 : Compensation) + AccumulatedSumOnStart > maxBalance
-                    ? (restrictionCompensation ? 0 : Compensation) + AccumulatedSumOnStart
-                    : maxBalance;
+                // Restricted compensation counts as 0.
+                fullLimit = Math.Max((restrictionCompensation ? 0 : Compensation) + AccumulatedSumOnStart, maxBalance);
             }
 
 
