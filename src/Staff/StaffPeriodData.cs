@@ -252,7 +252,7 @@ namespace telmeRex.Services.Models.Staff
             var tmpSum = sum;
 
             decimal sumCompensation = 0;
-            decimal sumAlmaCompensation = 0;
+            decimal sumAccumulatedCompensation = 0;
             decimal sumSurcharge = 0;
             // Проведение платежа с накопительного счета
 
@@ -300,7 +300,7 @@ namespace telmeRex.Services.Models.Staff
                 // This is the share covered by savings, which is the part of the sum not covered
                 // by compensation or left unpaid. Example: sum 500, 300 from compensation and 150
                 // still unpaid gives 50.
-                sumAlmaCompensation = sum - sumCompensation - tmpSum;
+                sumAccumulatedCompensation = sum - sumCompensation - tmpSum;
             }
 
             if (tmpSum > 0)
@@ -314,7 +314,7 @@ namespace telmeRex.Services.Models.Staff
             {
                 StartedBalanceCompensation = trAccountPaySum,
                 StartedBalance = startedBalance,
-                Compensation = sumCompensation + sumAlmaCompensation,
+                Compensation = sumCompensation + sumAccumulatedCompensation,
                 FreeBalance = CompensationData.GetBalance(orderDateTimeUtc) + AccumulatedSumBalance,
                 FreeCompensation = CompensationData.GetBalance(orderDateTimeUtc),
                 Sum = sum,
