@@ -452,8 +452,8 @@ namespace telmeRex.Services.Models.Staff
 
             TimeSpan? start = null;
             TimeSpan? end = null;
-            if (staff.CompensationTimeStart != null) start = new TimeSpan(((TimeSpan)staff.CompensationTimeStart).Ticks);
-            if (staff.CompensationTimeEnd != null) end = new TimeSpan(((TimeSpan)staff.CompensationTimeEnd).Ticks);
+            if (staff.CompensationTimeStart != null) start = staff.CompensationTimeStart;
+            if (staff.CompensationTimeEnd != null) end = staff.CompensationTimeEnd;
             return new Tuple<TimeSpan?, TimeSpan?>(start, end);
         }
 
