@@ -38,9 +38,7 @@ public class Report1CModel
             {
                 // Shifts the stored value back 180 minutes. Example: 12:00 is read as 09:00 marked
                 // UTC.
-                var minutes = -180;
-                var result = _closeDateUtc.Value.AddMinutes(minutes);
-                return DateTime.SpecifyKind(result, DateTimeKind.Utc);
+                return DateTime.SpecifyKind(_closeDateUtc.Value.AddMinutes(-180), DateTimeKind.Utc);
             }
 
             return _closeDateUtc;
