@@ -22,13 +22,13 @@ namespace telmeRex.Services.Models.Customer
         /// Returns the first matching rule in list order when ranges overlap, and null when Rules
         /// is null or nothing matches.
         /// </summary>
-        public telmeRex.MSSQL.Models.NewCompensation.Rule GetActiveRule(DateTime staffLocalTime)
+        public Rule GetActiveRule(DateTime staffLocalTime)
         {
             return Rules?.FirstOrDefault(r => r.TimeFrom != null && r.TimeFrom <= staffLocalTime.TimeOfDay &&
                                               r.TimeTo != null && r.TimeTo > staffLocalTime.TimeOfDay);
         }
 
-        public bool TryGetActiveRule(DateTime staffLocalTime, out telmeRex.MSSQL.Models.NewCompensation.Rule result)
+        public bool TryGetActiveRule(DateTime staffLocalTime, out Rule result)
         {
             result = GetActiveRule(staffLocalTime);
             return result != null;

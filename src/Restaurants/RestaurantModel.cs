@@ -49,7 +49,7 @@ public class RestaurantModel : RestaurantModelBase {
     // When multi-compensation is on but periodsData is null, this stays null rather than empty.
     MultiCompensation = isMultiCompensation ? periodsData?.GetTimePeriods(cateringPoint.Id) : Array.Empty<PeriodModel>();
 
-    Logo = Utils.LogoPathBuilder.LogoPath(cateringPoint.LogoId, domain);
+    Logo = LogoPathBuilder.LogoPath(cateringPoint.LogoId, domain);
 
     // Average rounded to one decimal in decimal arithmetic, e.g. 4, 5, 5 gives 4.7; with no
     // ratings it is 0.
