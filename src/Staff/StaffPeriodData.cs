@@ -450,11 +450,7 @@ namespace telmeRex.Services.Models.Staff
 
             isTimeLimitedCompensation = staff.CompensationTimeStart != null && staff.CompensationTimeEnd != null;
 
-            TimeSpan? start = null;
-            TimeSpan? end = null;
-            if (staff.CompensationTimeStart != null) start = staff.CompensationTimeStart;
-            if (staff.CompensationTimeEnd != null) end = staff.CompensationTimeEnd;
-            return new Tuple<TimeSpan?, TimeSpan?>(start, end);
+            return new Tuple<TimeSpan?, TimeSpan?>(staff.CompensationTimeStart, staff.CompensationTimeEnd);
         }
 
         /// <summary>
