@@ -555,8 +555,9 @@ namespace telmeRex.Services.Models.Staff
 
             // Rule times are shifted from local time to UTC by timeZone hours and wrapped into the
             // 0–24h range, so a time earlier than the offset falls on the evening before.
-            var from = TimeSpan.FromTicks(((TimeSpan)multiRule.TimeFrom).Add(TimeSpan.FromDays(1) - TimeSpan.FromHours(timeZone)).Ticks % TimeSpan.TicksPerDay);
-            var to = TimeSpan.FromTicks(((TimeSpan)multiRule.TimeTo).Add(TimeSpan.FromDays(1) - TimeSpan.FromHours(timeZone)).Ticks % TimeSpan.TicksPerDay);
+            var shift = TimeSpan.FromDays(1) - TimeSpan.FromHours(timeZone);
+            var from = TimeSpan.FromTicks(((TimeSpan)multiRule.TimeFrom).Add(shift).Ticks % TimeSpan.TicksPerDay);
+            var to = TimeSpan.FromTicks(((TimeSpan)multiRule.TimeTo).Add(shift).Ticks % TimeSpan.TicksPerDay);
 
             Amount = multiRule.Amount;
             Balance = multiRule.Amount;
