@@ -51,8 +51,9 @@ public class RuleSettingsForDatePeriod {
     // The day count comes from the local dates of the two ends, and the days start at the local
     // midnight of the start date, so a partial last day is kept; if the end's local date is two
     // or more days before the start's, Enumerable.Range throws on the negative count.
-    var days = Enumerable.Range(0, 1 + (EndDateTimeUtc.ToLocalTime().Date - StartDateTimeUtc.ToLocalTime().Date).Days)
-                         .Select(offset => StartDateTimeUtc.ToLocalTime().Date.AddDays(offset));
+    var startDate = StartDateTimeUtc.ToLocalTime().Date;
+    var days = Enumerable.Range(0, 1 + (EndDateTimeUtc.ToLocalTime().Date - startDate).Days)
+                         .Select(offset => startDate.AddDays(offset));
 
     // Each local midnight is turned back into UTC so the day bounds can be compared with the UTC
     // period ends.
